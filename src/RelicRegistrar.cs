@@ -1444,8 +1444,8 @@ namespace WelbeLix
             // entries are left out of the lists below.
             SFX_VFX_Registry.GetEffects(
             reg.PrefabName,
-            out var buildSfx,
             out var buildVfx,
+            out var buildSfx,
             out var destroyVfx,
             out var destroySfx
             );
