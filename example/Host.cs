@@ -6,7 +6,8 @@ namespace WelbeLix.Example
 {
     /// <summary>
     /// Does the host's part, and no more: starts the plug-in as BepInEx does, wakes the game's
-    /// scene (which makes Jotunn raise OnPrefabsRegistered).
+    /// scene (which makes Jotunn raise OnPrefabsRegistered) and its day/night cycle, places pieces
+    /// in the world and runs frames.
     /// </summary>
     public static class Host
     {
@@ -26,6 +27,25 @@ namespace WelbeLix.Example
             var scene = sceneObject.AddComponent<ZNetScene>();
             scene.m_prefabs.AddRange(EffectPrefabs.Select(name => new GameObject(name)));
             sceneObject.SetActive(true);
+
+            new GameObject("_EnvMan").AddComponent<EnvMan>();
+        }
+
+        public static GameObject Place(string prefabName, Vector3 position)
+        {
+            GameObject placed = Object.Instantiate(Jotunn.Managers.PrefabManager.Instance.GetPrefab(prefabName));
+            placed.transform.position = position;
+            return placed;
+        }
+
+        public static GameObject Child(GameObject piece, string name) =>
+            piece.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
+
+        /// <summary>Sets the time of day and runs one frame of the given length.</summary>
+        public static void Frame(bool night, float seconds)
+        {
+            EnvMan.instance.m_dayFraction = night ? 0.95f : 0.5f;
+            Time.Step(seconds);
         }
     }
 }

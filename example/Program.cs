@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Jotunn.Entities;
 using Jotunn.Managers;
+using UnityEngine;
 
 namespace WelbeLix.Example
 {
@@ -20,6 +21,34 @@ namespace WelbeLix.Example
                 string station = piece.Config.CraftingStation == "" ? "none" : piece.Config.CraftingStation;
                 Console.WriteLine($"{reg.PrefabName} | {piece.Piece.m_name} | {costs} | station {station} | visible {piece.Config.Enabled} | comfort {piece.Piece.m_comfort} | {piece.Config.PieceTable}/{piece.Config.Category}");
             }
+
+            Console.WriteLine();
+            GameObject banner = Host.Place("Syrino_Banner", Vector3.zero);
+            GameObject bulb = Host.Child(banner, "Bolb_Syrino_Banner");
+            Host.Frame(true, 0.1f);
+            PrintBulb("Syrino_Banner at night", bulb);
+            Host.Frame(false, 0.1f);
+            PrintBulb("Syrino_Banner by day", bulb);
+
+            var player = new GameObject("Player");
+            player.AddComponent<Humanoid>();
+            Collider body = player.AddComponent<Collider>();
+            player.transform.position = new Vector3(0.5f, 0f, 0f);
+            banner.SendMessage("OnTriggerStay", body);
+            Cloth cloth = banner.GetComponentInChildren<Cloth>(true);
+            PrintCloth("Character 0.5 m beside the banner", cloth);
+            Host.Frame(false, 0.3f);
+            PrintCloth("0.3 s later", cloth);
         }
+
+        private static void PrintBulb(string when, GameObject bulb)
+        {
+            Light light = bulb.GetComponent<Light>();
+            Color emission = bulb.GetComponent<Renderer>().material.GetColor("_EmissionColor");
+            Console.WriteLine($"{when}: light enabled {light.enabled}, colour {light.color}, intensity {light.intensity}; emission {emission}");
+        }
+
+        private static void PrintCloth(string when, Cloth cloth) =>
+            Console.WriteLine($"{when}: cloth acceleration {cloth.externalAcceleration}, bending {cloth.bendingStiffness}, stretching {cloth.stretchingStiffness}");
     }
 }
