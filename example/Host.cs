@@ -38,6 +38,15 @@ namespace WelbeLix.Example
             return placed;
         }
 
+        /// <summary>Places a view of a piece already in the world, as another client sees it.</summary>
+        public static GameObject PlaceAsClient(long client, ZDO zdo, string prefabName, Vector3 position)
+        {
+            ZNetScene.CurrentClient = client;
+            ZNetScene.NextZDO = zdo;
+            try { return Place(prefabName, position); }
+            finally { ZNetScene.CurrentClient = 1; }
+        }
+
         public static GameObject Child(GameObject piece, string name) =>
             piece.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
 

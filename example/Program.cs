@@ -39,6 +39,25 @@ namespace WelbeLix.Example
             PrintCloth("Character 0.5 m beside the banner", cloth);
             Host.Frame(false, 0.3f);
             PrintCloth("0.3 s later", cloth);
+
+            Console.WriteLine();
+            GameObject lamp = Host.Place("Biome_Gate_Lamp", new Vector3(5f, 0f, 0f));
+            GameObject lampBulb = Host.Child(lamp, "Bolb_Biome_1");
+            Console.WriteLine("Lamp network controller: " + (lamp.GetComponent<LampNetworkController>() != null));
+            Console.WriteLine("Lamp bulb hover text: " + (lampBulb.GetComponent<Hoverable>()?.GetHoverText().Replace("\n", " / ") ?? "(none)"));
+            for (int press = 1; press <= 2; press++)
+            {
+                bool handled = lampBulb.GetComponent<Interactable>()?.Interact(player.GetComponent<Humanoid>(), false, false) ?? false;
+                Console.WriteLine($"Press E #{press}: handled {handled}, light {lampBulb.GetComponent<Light>().color}, ZDO: {lamp.GetComponent<ZNetView>().GetZDO()}");
+            }
+
+            GameObject otherView = Host.PlaceAsClient(2, lamp.GetComponent<ZNetView>().GetZDO(), "Biome_Gate_Lamp", new Vector3(5f, 0f, 0f));
+            Light otherLight = Host.Child(otherView, "Bolb_Biome_1").GetComponent<Light>();
+            Console.WriteLine("Second client's view of the lamp: light " + otherLight.color);
+            lampBulb.GetComponent<Interactable>()?.Interact(player.GetComponent<Humanoid>(), false, false);
+            Console.WriteLine($"Press E #3 on the first client: first {lampBulb.GetComponent<Light>().color}, second {otherLight.color}");
+            Host.Frame(false, 0.2f);
+            Console.WriteLine("0.2 s later, the second client's view: light " + otherLight.color);
         }
 
         private static void PrintBulb(string when, GameObject bulb)
