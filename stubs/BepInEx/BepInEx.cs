@@ -16,11 +16,11 @@ namespace BepInEx
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BepInPlugin : Attribute
     {
-        public BepInPlugin(string GUID, string Name, string Version)
+        public BepInPlugin(string guid, string name, string version)
         {
-            this.GUID = GUID;
-            this.Name = Name;
-            this.Version = Version;
+            GUID = guid;
+            Name = name;
+            Version = version;
         }
 
         public string GUID { get; }
@@ -34,10 +34,10 @@ namespace BepInEx
         [Flags]
         public enum DependencyFlags { HardDependency = 1, SoftDependency = 2 }
 
-        public BepInDependency(string DependencyGUID, DependencyFlags Flags = DependencyFlags.HardDependency)
+        public BepInDependency(string dependencyGUID, DependencyFlags flags = DependencyFlags.HardDependency)
         {
-            this.DependencyGUID = DependencyGUID;
-            this.Flags = Flags;
+            DependencyGUID = dependencyGUID;
+            Flags = flags;
         }
 
         public string DependencyGUID { get; }

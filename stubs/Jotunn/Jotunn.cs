@@ -34,10 +34,10 @@ namespace Jotunn.Configs
             Recover = recover;
         }
 
-        public string Item { get; set; }
-        public int Amount { get; set; }
-        public int AmountPerLevel { get; set; }
-        public bool Recover { get; set; }
+        public string Item { get; }
+        public int Amount { get; }
+        public int AmountPerLevel { get; }
+        public bool Recover { get; }
 
         public override string ToString() => Item + ":" + Amount;
     }
@@ -56,17 +56,16 @@ namespace Jotunn.Entities
 {
     public class CustomPiece
     {
+        /// <summary>The stand-in's prefabs hold no mock references, so fixReference has nothing to do.</summary>
         public CustomPiece(GameObject piecePrefab, bool fixReference, PieceConfig pieceConfig)
         {
             PiecePrefab = piecePrefab;
             Piece = piecePrefab.GetComponent<Piece>();
-            FixReference = fixReference;
             Config = pieceConfig;
         }
 
         public GameObject PiecePrefab { get; }
         public Piece Piece { get; }
-        public bool FixReference { get; }
         public PieceConfig Config { get; }
     }
 }
