@@ -31,7 +31,7 @@ namespace WelbeLix.Example
             PrintBulb("Syrino_Banner by day", bulb);
 
             var player = new GameObject("Player");
-            player.AddComponent<Humanoid>();
+            Humanoid humanoid = player.AddComponent<Humanoid>();
             Collider body = player.AddComponent<Collider>();
             player.transform.position = new Vector3(0.5f, 0f, 0f);
             banner.SendMessage("OnTriggerStay", body);
@@ -47,14 +47,14 @@ namespace WelbeLix.Example
             Console.WriteLine("Lamp bulb hover text: " + (lampBulb.GetComponent<Hoverable>()?.GetHoverText().Replace("\n", " / ") ?? "(none)"));
             for (int press = 1; press <= 2; press++)
             {
-                bool handled = lampBulb.GetComponent<Interactable>()?.Interact(player.GetComponent<Humanoid>(), false, false) ?? false;
+                bool handled = lampBulb.GetComponent<Interactable>()?.Interact(humanoid, false, false) ?? false;
                 Console.WriteLine($"Press E #{press}: handled {handled}, light {lampBulb.GetComponent<Light>().color}, ZDO: {lamp.GetComponent<ZNetView>().GetZDO()}");
             }
 
             GameObject otherView = Host.PlaceAsClient(2, lamp.GetComponent<ZNetView>().GetZDO(), "Biome_Gate_Lamp", new Vector3(5f, 0f, 0f));
             Light otherLight = Host.Child(otherView, "Bolb_Biome_1").GetComponent<Light>();
             Console.WriteLine("Second client's view of the lamp: light " + otherLight.color);
-            lampBulb.GetComponent<Interactable>()?.Interact(player.GetComponent<Humanoid>(), false, false);
+            lampBulb.GetComponent<Interactable>()?.Interact(humanoid, false, false);
             Console.WriteLine($"Press E #3 on the first client: first {lampBulb.GetComponent<Light>().color}, second {otherLight.color}");
             Host.Frame(false, 0.2f);
             Console.WriteLine("0.2 s later, the second client's view: light " + otherLight.color);
