@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Jotunn.Entities;
 using Jotunn.Managers;
 using UnityEngine;
@@ -17,7 +16,7 @@ namespace WelbeLix.Example
             {
                 CustomPiece piece = PieceManager.Instance.GetPiece(reg.PrefabName);
                 if (piece == null) { Console.WriteLine(reg.PrefabName + " | not registered"); continue; }
-                string costs = piece.Config.Requirements.Length == 0 ? "free" : string.Join(", ", piece.Config.Requirements.Select(r => r.ToString()));
+                string costs = piece.Config.Requirements.Length == 0 ? "free" : string.Join(", ", piece.Config.Requirements);
                 string station = piece.Config.CraftingStation == "" ? "none" : piece.Config.CraftingStation;
                 Console.WriteLine($"{reg.PrefabName} | {piece.Piece.m_name} | {costs} | station {station} | visible {piece.Config.Enabled} | comfort {piece.Piece.m_comfort} | {piece.Config.PieceTable}/{piece.Config.Category}");
             }
@@ -43,18 +42,19 @@ namespace WelbeLix.Example
             Console.WriteLine();
             GameObject lamp = Host.Place("Biome_Gate_Lamp", new Vector3(5f, 0f, 0f));
             GameObject lampBulb = Host.Child(lamp, "Bolb_Biome_1");
+            Interactable press = lampBulb.GetComponent<Interactable>();
             Console.WriteLine("Lamp network controller: " + (lamp.GetComponent<LampNetworkController>() != null));
             Console.WriteLine("Lamp bulb hover text: " + (lampBulb.GetComponent<Hoverable>()?.GetHoverText().Replace("\n", " / ") ?? "(none)"));
-            for (int press = 1; press <= 2; press++)
+            for (int count = 1; count <= 2; count++)
             {
-                bool handled = lampBulb.GetComponent<Interactable>()?.Interact(humanoid, false, false) ?? false;
-                Console.WriteLine($"Press E #{press}: handled {handled}, light {lampBulb.GetComponent<Light>().color}, ZDO: {lamp.GetComponent<ZNetView>().GetZDO()}");
+                bool handled = press?.Interact(humanoid, false, false) ?? false;
+                Console.WriteLine($"Press E #{count}: handled {handled}, light {lampBulb.GetComponent<Light>().color}, ZDO: {lamp.GetComponent<ZNetView>().GetZDO()}");
             }
 
             GameObject otherView = Host.PlaceAsClient(2, lamp.GetComponent<ZNetView>().GetZDO(), "Biome_Gate_Lamp", new Vector3(5f, 0f, 0f));
             Light otherLight = Host.Child(otherView, "Bolb_Biome_1").GetComponent<Light>();
             Console.WriteLine("Second client's view of the lamp: light " + otherLight.color);
-            lampBulb.GetComponent<Interactable>()?.Interact(humanoid, false, false);
+            press?.Interact(humanoid, false, false);
             Console.WriteLine($"Press E #3 on the first client: first {lampBulb.GetComponent<Light>().color}, second {otherLight.color}");
             Host.Frame(false, 0.2f);
             Console.WriteLine("0.2 s later, the second client's view: light " + otherLight.color);
