@@ -79,6 +79,15 @@ namespace WelbeLix
             initialized = true;
         }
 
+        private void OnDestroy()
+        {
+            // The copies made by Renderer.material are not freed with the lamp's object, so they go here.
+            foreach (Material m in materials)
+            {
+                if (m != null) Destroy(m);
+            }
+        }
+
         private void Update()
         {
             // Until EnvMan exists and day/night is known, lights keep whatever state the prefab

@@ -68,6 +68,10 @@ namespace WelbeLix
         private void OnDestroy()
         {
             CancelInvoke(nameof(SyncFromZDO));
+            foreach (Material mat in materials)
+            {
+                if (mat != null) Destroy(mat);
+            }
         }
 
         public bool CycleToNextColor()

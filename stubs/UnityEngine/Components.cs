@@ -20,7 +20,7 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    public sealed class Material
+    public sealed class Material : Object
     {
         private readonly Dictionary<string, object> properties;
         private readonly HashSet<string> keywords;
